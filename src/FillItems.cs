@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace CaseManagementApplication
+{
+    class FillItems
+    {
+        public FillItems() { }
+    }
+}
