@@ -39,11 +39,9 @@ namespace CaseManagementApplication.Tests
             using (Dialogs dialogs = new Dialogs())
             using (Form2 form = new Form2())
             {
-                db.checkDBExists();
-                db.insertTestValues();
+                start(form);
                 db.insertIntoDatabse("INSERT INTO management (Case_Notes, Case_Image, Entry_Date_Time, Case_Id, User_Id) " +
                     "VALUES('Case two note','','2018-09-04 10:00',2,'sampleuser')");
-                form.Show();
                 Assert.Equal("Connection Established", form.statusLabel.Text);
                 Assert.Equal(new object[] { "1", "2", "3" }, form.caseComboBox.Items.Cast<object>());
                 form.caseComboBox.SelectedItem = "2";
