@@ -208,12 +208,13 @@ namespace CaseManagementApplication
 
 
         //Insert data into the database
-        public void insertIntoDatabse(string query)
+        public void insertIntoDatabse(string query, params SQLiteParameter[] parameters)
         {
             using (SQLiteConnection conn = new SQLiteConnection("Data Source=test.db;Version=3;foreign keys=true;"))
             {
                 using (SQLiteCommand comm = new SQLiteCommand(query, conn))
                 {
+                    comm.Parameters.AddRange(parameters);
                     conn.Open();
 
                     //run the query

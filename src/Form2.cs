@@ -1,4 +1,5 @@
 using System;
+using System.Data.SQLite;
 using System.Windows.Forms;
 
 namespace CaseManagementApplication
@@ -63,6 +64,13 @@ namespace CaseManagementApplication
 
         private void addNoteButton_Click(object sender, EventArgs e)
         {
+            //a note is kept until a case is chosen for it
+            if (string.IsNullOrEmpty(caseNum))
+            {
+                MessageBox.Show("Choose a case first");
+                return;
+            }
+
             //the note is written by the case's own user, as there is no login window
             db.insertIntoDatabse("INSERT INTO management (" +
                 "Case_Notes," +
@@ -71,12 +79,14 @@ namespace CaseManagementApplication
                 "Case_Id," +
                 "User_Id) " +
                 "SELECT " +
-                "'" + noteTextBox.Text + "'," +
-                "'" + imagePath + "'," +
+                "@note," +
+                "@image," +
                 "'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm") + "'," +
                 "Case_Id," +
                 "User_Id " +
-                "FROM cases WHERE Case_Id = '" + caseNum + "'");
+                "FROM cases WHERE Case_Id = '" + caseNum + "'",
+                new SQLiteParameter("@note", noteTextBox.Text),
+                new SQLiteParameter("@image", imagePath));
             noteTextBox.Text = "";
             imagePath = "";
             imagePathLabel.Text = imagePath;

@@ -59,11 +59,18 @@ namespace CaseManagementApplication.Tests
             using (Form2 form = new Form2())
             {
                 start(form);
+
+                //without a chosen case the note is kept and nothing is stored
+                form.noteTextBox.Text = "Interviewed the suspect's partner";
+                form.addNoteButton.PerformClick();
+                Assert.Equal("Choose a case first", dialogs.Messages.Last());
+                Assert.Equal("Interviewed the suspect's partner", form.noteTextBox.Text);
+                Assert.Empty(Helpers.Column("SELECT Case_Notes FROM management"));
+
                 form.caseComboBox.SelectedItem = "3";
-                form.noteTextBox.Text = "Interviewed the suspect";
                 form.addNoteButton.PerformClick();
                 DataRow note = Assert.Single(notes(form));
-                Assert.Equal("Interviewed the suspect", note["Case_Notes"].ToString());
+                Assert.Equal("Interviewed the suspect's partner", note["Case_Notes"].ToString());
                 Assert.Equal("", note["Case_Image"].ToString());
                 Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d$", note["Entry_Date_Time"].ToString());
                 Assert.Equal("3", note["Case_Id"].ToString());
