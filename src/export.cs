@@ -15,7 +15,7 @@ namespace CaseManagementApplication
         //Create an instance of this database
         private DBManager db = new DBManager();
 
-        private string caseName = Form2.caseNum;
+        private string caseNum = Form2.caseNum;
 
         public void CreateDocument()
         {
@@ -32,7 +32,7 @@ namespace CaseManagementApplication
 
                 //Datatable and query to select and retrieve case data given input case id
                 DataTable dbDataTable = new DataTable();
-                string query = "SELECT * FROM cases WHERE Case_Id = " + int.Parse(caseName) + ";";
+                string query = "SELECT * FROM cases WHERE Case_Id = " + int.Parse(caseNum) + ";";
                 db.retrieveFromDatabase(query, dbDataTable);
                 //Append the case attributes accordingly into the paragraph object
                 foreach (DataRow dataRow in dbDataTable.Rows)
@@ -53,7 +53,7 @@ namespace CaseManagementApplication
                 paragraph = section.AddParagraph();
                 paragraph.AppendText("EVIDENCE:\n");
                 DataTable dbDataTableEvidence = new DataTable();
-                string queryEvidence = "SELECT * FROM evidence_log WHERE Case_Id = " + int.Parse(caseName) + ";";
+                string queryEvidence = "SELECT * FROM evidence_log WHERE Case_Id = " + int.Parse(caseNum) + ";";
                 db.retrieveFromDatabase(queryEvidence, dbDataTableEvidence);
                 foreach (DataRow dataRow in dbDataTableEvidence.Rows)
                 {
@@ -103,10 +103,10 @@ namespace CaseManagementApplication
 
                 }
                 //Retrieve all case notes
-                Paragraph paragraph1 = section.AddParagraph();
-                paragraph1.AppendText("\nCASE NOTES:\n");
+                Paragraph paragraphNotes = section.AddParagraph();
+                paragraphNotes.AppendText("\nCASE NOTES:\n");
                 DataTable dbDataTableCaseNotes = new DataTable();
-                string queryCaseNotes = "SELECT * FROM management WHERE Case_Id = " + int.Parse(caseName) + ";";
+                string queryCaseNotes = "SELECT * FROM management WHERE Case_Id = " + int.Parse(caseNum) + ";";
                 db.retrieveFromDatabase(queryCaseNotes, dbDataTableCaseNotes);
                 foreach (DataRow dataRow in dbDataTableCaseNotes.Rows)
                 {
@@ -115,19 +115,19 @@ namespace CaseManagementApplication
                     string noteImage = dataRow[2].ToString();
                     string entryDate = dataRow[3].ToString();
 
-                    paragraph1.AppendText("Entry Id: " + entryId + "\n");
-                    paragraph1.AppendText("Notes: " + noteText + "\nImage:\n");
+                    paragraphNotes.AppendText("Entry Id: " + entryId + "\n");
+                    paragraphNotes.AppendText("Notes: " + noteText + "\nImage:\n");
                     if (noteImage != "" && noteImage != null)
                     {
-                        Spire.Doc.Fields.DocPicture picture = paragraph1.AppendPicture(System.Drawing.Image.FromFile(noteImage));
+                        Spire.Doc.Fields.DocPicture picture = paragraphNotes.AppendPicture(System.Drawing.Image.FromFile(noteImage));
                         picture.Width = 375;
                         picture.Height = 234;
                     }
                     else
                     {
-                        paragraph1.AppendText("No Image Attached \n");
+                        paragraphNotes.AppendText("No Image Attached \n");
                     }
-                    paragraph1.AppendText("\nEntry Date: " + entryDate + "\n");
+                    paragraphNotes.AppendText("\nEntry Date: " + entryDate + "\n");
 
                 }
 
