@@ -29,7 +29,7 @@ namespace CaseManagementApplication
         //transfered to the directory into a copy. The string filePath will store the images
         //current path. The value of suc will help identify information required by the
         //programmer.
-        public void processImage(ref String fileDir, ref int suc)
+        public void processImage(ref String filePath, ref int suc)
         {
             string imageFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Images\"); //Initialize string to path of images folder
 
@@ -45,7 +45,7 @@ namespace CaseManagementApplication
                 {
                     //Copy photo over to images
                     File.Copy(imageBrowser.FileName, newPath);
-                    fileDir = newPath;
+                    filePath = newPath;
 
                     suc = 1;
                     
@@ -65,10 +65,10 @@ namespace CaseManagementApplication
 
         //This function takes a string associated with an image file path, the file paths
         //existance status is updated and the image if exists is deleted.
-        public void removeImage(string fileDir, ref bool suc)
+        public void removeImage(string filePath, ref bool suc)
         {
-            if (File.Exists(fileDir)) {
-                File.Delete(fileDir);
+            if (File.Exists(filePath)) {
+                File.Delete(filePath);
                 suc = true;
             } else {
                 suc = false;
